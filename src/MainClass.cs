@@ -7,8 +7,6 @@ using Produire.TypeModel;
 
 class MainClass
 {
-	static ScriptEngine se;
-
 	public static Dictionary<string, Assembly> list = new Dictionary<string, Assembly>();
 	static ResourceManager rm;
 
@@ -73,10 +71,10 @@ class MainClass
 		var manager = new PluginManager();
 		// These keys must equal the FullName of the assemblies loaded in the static constructor,
 		// or the lookup throws.
-		manager.LoadAsStandard(MainClass.list["Produire.File, Version=1.0.0.0, Culture=neutral, PublicKeyToken=cdfd51753ea89a11"], "Produire.File.dll");
-		manager.LoadAsStandard(MainClass.list["Produire.WinControl, Version=1.0.0.0, Culture=neutral, PublicKeyToken=cdfd51753ea89a11"], "Produire.WinControl.dll");
+		manager.LoadAsStandard(MainClass.list["Produire.File, Version=1.0.0.0, Culture=neutral, PublicKeyToken=null"], "Produire.File.dll");
+		manager.LoadAsStandard(MainClass.list["Produire.WinControl, Version=1.0.0.0, Culture=neutral, PublicKeyToken=null"], "Produire.WinControl.dll");
 		var thisAssembly = Assembly.GetEntryAssembly();
-		se = new ScriptEngine();
+		var se = new ScriptEngine();
 		var dic = se;
 		dic.ApplicationArguments = args;
 		dic.SetDreamer();
