@@ -75,12 +75,11 @@ class MainClass
 		manager.LoadAsStandard(MainClass.list["Produire.WinControl, Version=1.0.0.0, Culture=neutral, PublicKeyToken=null"], "Produire.WinControl.dll");
 		var thisAssembly = Assembly.GetEntryAssembly();
 		var se = new ScriptEngine();
-		var dic = se;
-		dic.ApplicationArguments = args;
-		dic.SetDreamer();
+		se.ApplicationArguments = args;
+		se.SetDreamer();
 		var file = ProduireFile.Load(thisAssembly, "easy-textviewer", "easy-textviewer.rdrx");
 		// Without the script, Main returns and nothing is shown.
 		if (file != null)
-		dic.Run(file, manager);
+			se.Run(file, manager);
 	}
 }
